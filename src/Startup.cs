@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using GALREVAN.Framework.ApiUtils.Utils;
 using GALREVAN.License.Business;
 
 namespace GALREVAN.Framework.LicenseApis;
@@ -21,6 +22,7 @@ public class Startup
     {
         // Scoped, so each request gets its own validator.
         services.AddScoped<ILicenseDataValidator, LicenseDataValidator>();
+        services.AddSingleton<IHttpRequestHelper, HttpRequestHelper>();
         services.AddControllers();
         // The controller route takes its version from the path, as in v1.0/license-data.
         services.AddApiVersioning();
